@@ -460,12 +460,20 @@ namespace SchoolHistory
             }
 
             // 平成
-            if (1989 <= ad)
+            if (1989 <= ad && 2019 >= ad)
             {
-                // Heisei year 1 is 1989, so 2000 - 1988 = 12. Every year from 1989 on gets this
-                // era with no upper bound.
+                // Heisei year 1 is 1989, so 2000 - 1988 = 12. Heisei ended on 30 April 2019, and
+                // every row is in March or April, so 2019 stays Heisei 31.
                 ret = (ad - 1988).ToString();
                 ret = "平成" + ret;
+            }
+
+            // 令和
+            if (2020 <= ad)
+            {
+                // Reiwa year 1 is 2019, so 2020 - 2018 = 2.
+                ret = (ad - 2018).ToString();
+                ret = "令和" + ret;
             }
 
             return ret;
@@ -478,7 +486,7 @@ namespace SchoolHistory
         private bool CheckInput()
         {
             // 生年月日（年）項目
-            if (Regex.IsMatch(cboBirthYear.Text, "^[0-9]{0," + cboBirthYear.Text.Length + "}$"))
+            if (Regex.IsMatch(cboBirthYear.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboBirthYear.Text) < 1926)
                 {
@@ -495,7 +503,7 @@ namespace SchoolHistory
             }
 
             // 生年月日（月）項目
-            if (Regex.IsMatch(cboBirthMonth.Text, "^[0-9]{0," + cboBirthMonth.Text.Length + "}$"))
+            if (Regex.IsMatch(cboBirthMonth.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboBirthMonth.Text) > 12)
                 {
@@ -512,7 +520,7 @@ namespace SchoolHistory
             }
 
             // 生年月日（日）項目
-            if (Regex.IsMatch(cboBirthDate.Text, "^[0-9]{0," + cboBirthDate.Text.Length + "}$"))
+            if (Regex.IsMatch(cboBirthDate.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboBirthDate.Text) > 31)
                 {
@@ -529,7 +537,7 @@ namespace SchoolHistory
             }
 
             // 高校浪人年数項目
-            if (Regex.IsMatch(cboHighSchoolStand.Text, "^[0-9]{0," + cboHighSchoolStand.Text.Length + "}$"))
+            if (Regex.IsMatch(cboHighSchoolStand.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboHighSchoolStand.Text) > 10)
                 {
@@ -546,7 +554,7 @@ namespace SchoolHistory
             }
 
             // 高校へ通った年数項目
-            if (Regex.IsMatch(cboHighSchool.Text, "^[0-9]{0," + cboHighSchool.Text.Length + "}$"))
+            if (Regex.IsMatch(cboHighSchool.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboHighSchool.Text) > 10)
                 {
@@ -563,7 +571,7 @@ namespace SchoolHistory
             }
 
             // 高校卒業後の浪人年数項目
-            if (Regex.IsMatch(cboCollegeStand.Text, "^[0-9]{0," + cboCollegeStand.Text.Length + "}$"))
+            if (Regex.IsMatch(cboCollegeStand.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboCollegeStand.Text) > 10)
                 {
@@ -580,7 +588,7 @@ namespace SchoolHistory
             }
 
             // 専門学校・短期大学・大学へ通った年数項目
-            if (Regex.IsMatch(cboCollegeNum.Text, "^[0-9]{0," + cboCollegeNum.Text.Length + "}$"))
+            if (Regex.IsMatch(cboCollegeNum.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboCollegeNum.Text) > 10)
                 {
@@ -597,7 +605,7 @@ namespace SchoolHistory
             }
 
             // 大学院浪人年数項目
-            if (Regex.IsMatch(cboGraduateSchoolStand.Text, "^[0-9]{0," + cboGraduateSchoolStand.Text.Length + "}$"))
+            if (Regex.IsMatch(cboGraduateSchoolStand.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboGraduateSchoolStand.Text) > 10)
                 {
@@ -614,7 +622,7 @@ namespace SchoolHistory
             }
 
             // 大学院へ通った年数項目
-            if (Regex.IsMatch(cboGraduateSchool.Text, "^[0-9]{0," + cboGraduateSchool.Text.Length + "}$"))
+            if (Regex.IsMatch(cboGraduateSchool.Text, "^[0-9]+$"))
             {
                 if (Convert.ToInt32(cboGraduateSchool.Text) > 10)
                 {
