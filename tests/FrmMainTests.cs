@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -88,7 +90,7 @@ namespace SchoolHistory.Tests
         string MessageBoxCaption(Action action)
         {
             string caption = null;
-            Timer timer = new Timer { Interval = 100 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form open in Application.OpenForms)
@@ -212,6 +214,31 @@ namespace SchoolHistory.Tests
         public void FileOutput_WithEmptyListShowsError()
         {
             Assert.AreEqual("エラー", MessageBoxCaption(() => Get<Button>("btnFileOutpu").PerformClick()));
+        }
+
+        [Test]
+        public void FileOutput_TypesTheListIntoNotepad()
+        {
+            // nunit-console makes the tests' folder current; the program runs from the stand-ins' folder.
+            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/bin");
+            Display("cboBirthYear", "2000", "cboBirthMonth", "4", "cboBirthDate", "2", "cboHighSchool", "0");
+            Get<Button>("btnFileOutpu").PerformClick();
+            string expected = "2007\t平成19\t4月\t小学校入学\n2013\t平成25\t3月\t小学校卒業\n"
+                + "2013\t平成25\t4月\t中学校入学\n2016\t平成28\t3月\t中学校卒業\n";
+
+            // The Notepad stand-in registers its Edit with the user32.dll stand-in as a file named by
+            // its handle: class, parent, process id, then the text it holds.
+            IntPtr edit = frmMain.FindWindowEx(frmMain.FindWindow("Notepad", "無題 - メモ帳"), IntPtr.Zero, "Edit", null);
+            Assert.AreNotEqual(IntPtr.Zero, edit);
+            string path = Path.Combine(Path.Combine(Path.GetTempPath(), "user32-stub"), edit.ToString());
+            string[] window = File.ReadAllText(path).Split(new[] { '\n' }, 4);
+            for (int i = 0; i < 100 && window[3] != expected; i++)
+            {
+                Thread.Sleep(100);
+                window = File.ReadAllText(path).Split(new[] { '\n' }, 4);
+            }
+            Process.GetProcessById(int.Parse(window[2])).Kill();
+            Assert.AreEqual(expected, window[3]);
         }
     }
 }
