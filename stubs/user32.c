@@ -82,26 +82,28 @@ static intptr_t find(intptr_t parent, const char *class_name, const char *text)
     return found;
 }
 
-/* Process.WaitForInputIdle returns at once under Mono, so this waits up to 5 s for the window. */
-intptr_t FindWindow(const uint16_t *class_name, const uint16_t *window_name)
+/* find() with the names as they arrive, tried up to tries times, 50 ms apart. */
+static intptr_t find_utf16(intptr_t parent, const uint16_t *class_name, const uint16_t *window_name, int tries)
 {
     char *class_utf8 = utf8(class_name), *name_utf8 = utf8(window_name);
-    intptr_t found = 0;
-    for (int tries = 0; tries < 100 && !(found = find(0, class_utf8, name_utf8)); tries++)
+    intptr_t found;
+    for (int tried = 1; !(found = find(parent, class_utf8, name_utf8)) && tried < tries; tried++)
         usleep(50000);
     free(class_utf8);
     free(name_utf8);
     return found;
 }
 
+/* Process.WaitForInputIdle returns at once under Mono, so this waits up to 5 s for the window. */
+intptr_t FindWindow(const uint16_t *class_name, const uint16_t *window_name)
+{
+    return find_utf16(0, class_name, window_name, 100);
+}
+
 /* The child after child_after is not looked for: the first match is returned. */
 intptr_t FindWindowEx(intptr_t parent, intptr_t child_after, const uint16_t *class_name, const uint16_t *window_name)
 {
-    char *class_utf8 = utf8(class_name), *name_utf8 = utf8(window_name);
-    intptr_t found = find(parent, class_utf8, name_utf8);
-    free(class_utf8);
-    free(name_utf8);
-    return found;
+    return find_utf16(parent, class_name, window_name, 1);
 }
 
 int PostMessage(intptr_t window, int message, intptr_t w_param, intptr_t l_param)
