@@ -60,6 +60,8 @@ namespace SchoolHistory
         public static extern IntPtr FindWindow(string sClassName, string sWindowText);
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         public static extern IntPtr FindWindowEx(IntPtr hWnd, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         public static extern bool SetForegroundWindow(IntPtr hWnd);
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
@@ -708,15 +710,17 @@ namespace SchoolHistory
 
 
             // WaitForInputIdle blocks until Notepad's message loop is idle, so that its window
-            // exists before FindWindow looks for it.
+            // exists before the lookup below looks for it.
             Process p = Process.Start("Notepad.exe");
             p.WaitForInputIdle();           // プロセスのウィンドウ作成を待機する
-            // ウィンドウタイトルを指定し、ウィンドウハンドルを取得
+            // 起動したプロセスのウィンドウハンドルを取得
             string className = "Notepad";
-            string windowTitle = "無題 - メモ帳";
-            // This matches only a window whose class and title are exactly these strings, so it
-            // relies on the Japanese title of a fresh, unsaved Notepad window.
-            IntPtr windowHandle = FindWindow(className, windowTitle);
+            // Of the top-level Notepad windows, whatever their titles, this takes the one whose
+            // process is the Notepad started above.
+            IntPtr windowHandle = IntPtr.Zero;
+            int processId = 0;
+            while (processId != p.Id && (windowHandle = FindWindowEx(IntPtr.Zero, windowHandle, className, null)) != IntPtr.Zero)
+                GetWindowThreadProcessId(windowHandle, out processId);
 
             // ウィンドウハンドルを指定して入力ボックスのウィンドウハンドル取得
             string className2 = "Edit";

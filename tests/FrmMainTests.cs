@@ -217,28 +217,53 @@ namespace SchoolHistory.Tests
         }
 
         [Test]
-        public void FileOutput_TypesTheListIntoNotepad()
+        public void FileOutput_TypesTheListIntoTheNotepadItStarts()
         {
             // nunit-console makes the tests' folder current; the program runs from the stand-ins' folder.
             Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/bin");
+            // A Notepad with the same title is open already, and keeps its own text.
+            Process open = Process.Start("Notepad.exe");
+            Dictionary<int, IntPtr> before = NotepadEdits();
             Display("cboBirthYear", "2000", "cboBirthMonth", "4", "cboBirthDate", "2", "cboHighSchool", "0");
             Get<Button>("btnFileOutpu").PerformClick();
             string expected = "2007\t平成19\t4月\t小学校入学\n2013\t平成25\t3月\t小学校卒業\n"
                 + "2013\t平成25\t4月\t中学校入学\n2016\t平成28\t3月\t中学校卒業\n";
 
-            // The Notepad stand-in registers its Edit with the user32.dll stand-in as a file named by
-            // its handle: class, parent, process id, then the text it holds.
-            IntPtr edit = frmMain.FindWindowEx(frmMain.FindWindow("Notepad", "無題 - メモ帳"), IntPtr.Zero, "Edit", null);
-            Assert.AreNotEqual(IntPtr.Zero, edit);
-            string path = Path.Combine(Path.Combine(Path.GetTempPath(), "user32-stub"), edit.ToString());
-            string[] window = File.ReadAllText(path).Split(new[] { '\n' }, 4);
-            for (int i = 0; i < 100 && window[3] != expected; i++)
+            string typed = null;
+            foreach (KeyValuePair<int, IntPtr> notepad in NotepadEdits())
+                if (!before.ContainsKey(notepad.Key))
+                {
+                    for (int i = 0; i < 100 && typed != expected; i++, Thread.Sleep(100))
+                        typed = EditText(notepad.Value);
+                    Process.GetProcessById(notepad.Key).Kill();
+                }
+            string openText = EditText(before[open.Id]);
+            open.Kill();
+            Assert.AreEqual(expected, typed);
+            Assert.AreEqual("", openText);
+        }
+
+        /// <summary>The Edit of each top-level Notepad window, by the window's process id.</summary>
+        static Dictionary<int, IntPtr> NotepadEdits()
+        {
+            Dictionary<int, IntPtr> edits = new Dictionary<int, IntPtr>();
+            IntPtr window = IntPtr.Zero;
+            int processId;
+            while ((window = frmMain.FindWindowEx(IntPtr.Zero, window, "Notepad", null)) != IntPtr.Zero)
             {
-                Thread.Sleep(100);
-                window = File.ReadAllText(path).Split(new[] { '\n' }, 4);
+                frmMain.GetWindowThreadProcessId(window, out processId);
+                edits[processId] = frmMain.FindWindowEx(window, IntPtr.Zero, "Edit", null);
             }
-            Process.GetProcessById(int.Parse(window[2])).Kill();
-            Assert.AreEqual(expected, window[3]);
+            return edits;
+        }
+
+        /// <summary>
+        /// The text that an Edit holds: the Notepad stand-in registers it with the user32.dll stand-in
+        /// as a file named by its handle, holding its class, parent, process id, then that text.
+        /// </summary>
+        static string EditText(IntPtr edit)
+        {
+            return File.ReadAllText(Path.Combine(Path.Combine(Path.GetTempPath(), "user32-stub"), edit.ToString())).Split(new[] { '\n' }, 4)[3];
         }
     }
 }
