@@ -163,8 +163,7 @@ int GetWindowThreadProcessId(intptr_t window, int *process_id)
     if (!file)
         return 0;
     int pid = 0;
-    if (fscanf(file, "%*[^\n]\n%*[^\n]\n%d", &pid) != 1)
-        pid = 0;
+    fscanf(file, "%*[^\n]\n%*[^\n]\n%d", &pid);
     fclose(file);
     if (!pid)
         return 0;
