@@ -66,7 +66,7 @@ namespace SchoolHistory
             this.cboCollegeSymbol = new System.Windows.Forms.ComboBox();
             this.btnDisp = new System.Windows.Forms.Button();
             this.btnAllCopy = new System.Windows.Forms.Button();
-            this.btnFileOutpu = new System.Windows.Forms.Button();
+            this.btnFileOutput = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSchoolHistory)).BeginInit();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -389,15 +389,15 @@ namespace SchoolHistory
             this.btnAllCopy.UseVisualStyleBackColor = true;
             this.btnAllCopy.Click += new System.EventHandler(this.btnAllCopy_Click);
             // 
-            // btnFileOutpu
+            // btnFileOutput
             // 
-            this.btnFileOutpu.Location = new System.Drawing.Point(368, 302);
-            this.btnFileOutpu.Name = "btnFileOutpu";
-            this.btnFileOutpu.Size = new System.Drawing.Size(74, 23);
-            this.btnFileOutpu.TabIndex = 28;
-            this.btnFileOutpu.Text = "ファイル出力";
-            this.btnFileOutpu.UseVisualStyleBackColor = true;
-            this.btnFileOutpu.Click += new System.EventHandler(this.btnFileOutpu_Click);
+            this.btnFileOutput.Location = new System.Drawing.Point(368, 302);
+            this.btnFileOutput.Name = "btnFileOutput";
+            this.btnFileOutput.Size = new System.Drawing.Size(74, 23);
+            this.btnFileOutput.TabIndex = 28;
+            this.btnFileOutput.Text = "ファイル出力";
+            this.btnFileOutput.UseVisualStyleBackColor = true;
+            this.btnFileOutput.Click += new System.EventHandler(this.btnFileOutput_Click);
             // 
             // frmMain
             // 
@@ -406,7 +406,7 @@ namespace SchoolHistory
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(663, 469);
-            this.Controls.Add(this.btnFileOutpu);
+            this.Controls.Add(this.btnFileOutput);
             this.Controls.Add(this.btnAllCopy);
             this.Controls.Add(this.btnDisp);
             this.Controls.Add(this.cboCollegeSymbol);
@@ -485,7 +485,7 @@ namespace SchoolHistory
         private System.Windows.Forms.ComboBox cboCollegeSymbol;
         private System.Windows.Forms.Button btnDisp;
         private System.Windows.Forms.Button btnAllCopy;
-        private System.Windows.Forms.Button btnFileOutpu;
+        private System.Windows.Forms.Button btnFileOutput;
         private System.Windows.Forms.DataGridViewTextBoxColumn colAD;
         private System.Windows.Forms.DataGridViewTextBoxColumn colJapanYear;
         private System.Windows.Forms.DataGridViewTextBoxColumn colMonth;

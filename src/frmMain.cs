@@ -678,7 +678,7 @@ namespace SchoolHistory
             }
         }
 
-        private void btnFileOutpu_Click(object sender, EventArgs e)
+        private void btnFileOutput_Click(object sender, EventArgs e)
         {
 
             int intRow = dgvSchoolHistory.RowCount;

@@ -213,7 +213,7 @@ namespace SchoolHistory.Tests
         [Test]
         public void FileOutput_WithEmptyListShowsError()
         {
-            Assert.AreEqual("エラー", MessageBoxCaption(() => Get<Button>("btnFileOutpu").PerformClick()));
+            Assert.AreEqual("エラー", MessageBoxCaption(() => Get<Button>("btnFileOutput").PerformClick()));
         }
 
         [Test]
@@ -225,7 +225,7 @@ namespace SchoolHistory.Tests
             Process open = Process.Start("Notepad.exe");
             Dictionary<int, IntPtr> before = NotepadEdits();
             Display("cboBirthYear", "2000", "cboBirthMonth", "4", "cboBirthDate", "2", "cboHighSchool", "0");
-            Get<Button>("btnFileOutpu").PerformClick();
+            Get<Button>("btnFileOutput").PerformClick();
             string expected = "2007\t平成19\t4月\t小学校入学\n2013\t平成25\t3月\t小学校卒業\n"
                 + "2013\t平成25\t4月\t中学校入学\n2016\t平成28\t3月\t中学校卒業\n";
 
