@@ -163,43 +163,43 @@ namespace SchoolHistory
             {
                 // When the file is missing, as on the first run, the exception lands in the empty
                 // catch and the defaults set above stay.
-                System.IO.FileStream ExerciseInformationFileStream = new System.IO.FileStream(JSchoolSettingsFilePath,
+                System.IO.FileStream SettingsFileStream = new System.IO.FileStream(JSchoolSettingsFilePath,
                     System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 // テキストとして読み込み
-                System.IO.StreamReader ExerciseInformationReader = new System.IO.StreamReader(ExerciseInformationFileStream, Encoding.UTF8);
+                System.IO.StreamReader SettingsReader = new System.IO.StreamReader(SettingsFileStream, Encoding.UTF8);
 
                 // Lines are read in the same fixed order FormClosing writes them. Changing the
                 // order on one side alone would load each value into the wrong combo box.
-                SchoolHistorySettings ExerciseInformation = new SchoolHistorySettings();
-                ExerciseInformation.cboBirthYear = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboBirthMonth = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboBirthDate = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboHighSchoolStand = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboHighSchool = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboCollegeStand = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboCollegeSymbol = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboCollegeNum = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboGraduateSchoolStand = ExerciseInformationReader.ReadLine();
-                ExerciseInformation.cboGraduateSchool = ExerciseInformationReader.ReadLine();
+                SchoolHistorySettings Settings = new SchoolHistorySettings();
+                Settings.cboBirthYear = SettingsReader.ReadLine();
+                Settings.cboBirthMonth = SettingsReader.ReadLine();
+                Settings.cboBirthDate = SettingsReader.ReadLine();
+                Settings.cboHighSchoolStand = SettingsReader.ReadLine();
+                Settings.cboHighSchool = SettingsReader.ReadLine();
+                Settings.cboCollegeStand = SettingsReader.ReadLine();
+                Settings.cboCollegeSymbol = SettingsReader.ReadLine();
+                Settings.cboCollegeNum = SettingsReader.ReadLine();
+                Settings.cboGraduateSchoolStand = SettingsReader.ReadLine();
+                Settings.cboGraduateSchool = SettingsReader.ReadLine();
 
                 // Setting Text keeps a saved value even if it is not one of the listed items. A
                 // missing line gives null.
-                cboBirthYear.Text = ExerciseInformation.cboBirthYear;
-                cboBirthMonth.Text = ExerciseInformation.cboBirthMonth;
-                cboBirthDate.Text = ExerciseInformation.cboBirthDate;
-                cboHighSchoolStand.Text = ExerciseInformation.cboHighSchoolStand;
-                cboHighSchool.Text = ExerciseInformation.cboHighSchool;
-                cboCollegeStand.Text = ExerciseInformation.cboCollegeStand;
+                cboBirthYear.Text = Settings.cboBirthYear;
+                cboBirthMonth.Text = Settings.cboBirthMonth;
+                cboBirthDate.Text = Settings.cboBirthDate;
+                cboHighSchoolStand.Text = Settings.cboHighSchoolStand;
+                cboHighSchool.Text = Settings.cboHighSchool;
+                cboCollegeStand.Text = Settings.cboCollegeStand;
                 // cboCollegeSymbol is a DropDownList, so only a text that matches one of its four
                 // items can be selected here.
-                cboCollegeSymbol.Text = ExerciseInformation.cboCollegeSymbol;
-                cboCollegeNum.Text = ExerciseInformation.cboCollegeNum;
-                cboGraduateSchoolStand.Text = ExerciseInformation.cboGraduateSchoolStand;
-                cboGraduateSchool.Text = ExerciseInformation.cboGraduateSchool;
+                cboCollegeSymbol.Text = Settings.cboCollegeSymbol;
+                cboCollegeNum.Text = Settings.cboCollegeNum;
+                cboGraduateSchoolStand.Text = Settings.cboGraduateSchoolStand;
+                cboGraduateSchool.Text = Settings.cboGraduateSchool;
 
-                ExerciseInformationReader.Close();
-                ExerciseInformationFileStream.Close();
+                SettingsReader.Close();
+                SettingsFileStream.Close();
             }
             catch
             {
@@ -218,42 +218,42 @@ namespace SchoolHistory
             }
 
             // The field order here must match the read order in frmMain_Load.
-            SchoolHistorySettings ExerciseInformation = new SchoolHistorySettings();
-            ExerciseInformation.cboBirthYear = cboBirthYear.Text;
-            ExerciseInformation.cboBirthMonth = cboBirthMonth.Text;
-            ExerciseInformation.cboBirthDate = cboBirthDate.Text;
-            ExerciseInformation.cboHighSchoolStand = cboHighSchoolStand.Text;
-            ExerciseInformation.cboHighSchool = cboHighSchool.Text;
-            ExerciseInformation.cboCollegeStand = cboCollegeStand.Text;
-            ExerciseInformation.cboCollegeSymbol = cboCollegeSymbol.Text;
-            ExerciseInformation.cboCollegeNum = cboCollegeNum.Text;
-            ExerciseInformation.cboGraduateSchoolStand = cboGraduateSchoolStand.Text;
-            ExerciseInformation.cboGraduateSchool = cboGraduateSchool.Text;
+            SchoolHistorySettings Settings = new SchoolHistorySettings();
+            Settings.cboBirthYear = cboBirthYear.Text;
+            Settings.cboBirthMonth = cboBirthMonth.Text;
+            Settings.cboBirthDate = cboBirthDate.Text;
+            Settings.cboHighSchoolStand = cboHighSchoolStand.Text;
+            Settings.cboHighSchool = cboHighSchool.Text;
+            Settings.cboCollegeStand = cboCollegeStand.Text;
+            Settings.cboCollegeSymbol = cboCollegeSymbol.Text;
+            Settings.cboCollegeNum = cboCollegeNum.Text;
+            Settings.cboGraduateSchoolStand = cboGraduateSchoolStand.Text;
+            Settings.cboGraduateSchool = cboGraduateSchool.Text;
 
             // 保存
             try
             {
                 // FileMode.Create overwrites the previous file on every close. Write failures are
                 // swallowed and do not stop the form from closing.
-                System.IO.FileStream BreathRecordFileStream = new System.IO.FileStream(JSchoolSettingsFilePath,
+                System.IO.FileStream SettingsFileStream = new System.IO.FileStream(JSchoolSettingsFilePath,
                     System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
                 // テキストとして書き込み
-                System.IO.StreamWriter ExerciseInformationWriter = new System.IO.StreamWriter(BreathRecordFileStream, Encoding.UTF8);
+                System.IO.StreamWriter SettingsWriter = new System.IO.StreamWriter(SettingsFileStream, Encoding.UTF8);
 
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboBirthYear);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboBirthMonth);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboBirthDate);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboHighSchoolStand);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboHighSchool);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboCollegeStand);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboCollegeSymbol);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboCollegeNum);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboGraduateSchoolStand);
-                ExerciseInformationWriter.WriteLine(ExerciseInformation.cboGraduateSchool);
+                SettingsWriter.WriteLine(Settings.cboBirthYear);
+                SettingsWriter.WriteLine(Settings.cboBirthMonth);
+                SettingsWriter.WriteLine(Settings.cboBirthDate);
+                SettingsWriter.WriteLine(Settings.cboHighSchoolStand);
+                SettingsWriter.WriteLine(Settings.cboHighSchool);
+                SettingsWriter.WriteLine(Settings.cboCollegeStand);
+                SettingsWriter.WriteLine(Settings.cboCollegeSymbol);
+                SettingsWriter.WriteLine(Settings.cboCollegeNum);
+                SettingsWriter.WriteLine(Settings.cboGraduateSchoolStand);
+                SettingsWriter.WriteLine(Settings.cboGraduateSchool);
 
-                ExerciseInformationWriter.Close();
-                BreathRecordFileStream.Close();
+                SettingsWriter.Close();
+                SettingsFileStream.Close();
             }
             catch
             {
