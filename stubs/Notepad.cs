@@ -27,7 +27,7 @@ class Notepad : Form
         Directory.CreateDirectory(Folder);
         // A handle may be one that an ended window had, so its old queue is dropped.
         File.Delete(Path.Combine(Folder, editWindow + ".msg"));
-        // The Edit is registered first, so that it is there once FindWindow finds its parent.
+        // The Edit is registered first, so that it is there once FindWindowEx finds its parent.
         Register(editWindow, "Edit", window, "");
         Register(window, "Notepad", 0, Text);
 
