@@ -25,6 +25,14 @@ static void window_path(char *path, size_t size, const char *name)
     snprintf(path, size, "%s/user32-stub/%s", tmp && *tmp ? tmp : "/tmp", name);
 }
 
+/* The file of the window whose handle is window. */
+static void handle_path(char *path, size_t size, intptr_t window)
+{
+    char name[32];
+    snprintf(name, sizeof name, "%lld", (long long)window);
+    window_path(path, size, name);
+}
+
 /* Strings arrive as UTF-16 (CharSet.Unicode); the window files hold UTF-8. */
 static char *utf8(const uint16_t *text)
 {
@@ -156,9 +164,8 @@ intptr_t FindWindowEx(intptr_t parent, intptr_t child_after, const uint16_t *cla
  * process's main thread, whose id on Linux is the process's. */
 int GetWindowThreadProcessId(intptr_t window, int *process_id)
 {
-    char path[4096], content[256];
-    snprintf(content, sizeof content, "%lld", (long long)window);
-    window_path(path, sizeof path, content);
+    char path[4096];
+    handle_path(path, sizeof path, window);
     FILE *file = fopen(path, "r");
     if (!file)
         return 0;
@@ -175,8 +182,7 @@ int GetWindowThreadProcessId(intptr_t window, int *process_id)
 int PostMessage(intptr_t window, int message, intptr_t w_param, intptr_t l_param)
 {
     char path[4096], line[96];
-    snprintf(line, sizeof line, "%lld", (long long)window);
-    window_path(path, sizeof path, line);
+    handle_path(path, sizeof path, window);
     if (access(path, F_OK) != 0)
         return 0;
     strcat(path, ".msg");
